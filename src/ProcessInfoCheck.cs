@@ -389,6 +389,14 @@ namespace RansomGuard
         }
 
         /// <summary>
+        /// The levels the network list colours rows by.
+        /// </summary>
+        public enum cloudLevel
+        {
+            SAFE = Level.Safe, DAGERIOUS = Level.Malware
+        }
+
+        /// <summary>
         /// The tens digit of each code from 11 upward is the Level it belongs to, which
         /// setComboInfo relies on.
         /// </summary>

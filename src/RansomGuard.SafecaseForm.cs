@@ -146,8 +146,8 @@ namespace RansomGuard
                 return false;
             }
 
-            // SafeCase 이름이 숫자, 영문, (), -, _, ., :, 공백, 경로 구분자( \ )로만 되어있는지 체크
-            String pattern = @"^[a-zA-Z0-9 ()\\_:.\-]*$";
+            // SafeCase 이름이 숫자, 영문, (), -, _, ., :, 공백, 경로 구분자( \ 또는 / )로만 되어있는지 체크
+            String pattern = @"^[a-zA-Z0-9 ()\\/_:.\-]*$";
 
             Regex NameRegex = new Regex(pattern);
             Regex pathRegex = new Regex(pattern);

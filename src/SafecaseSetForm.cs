@@ -181,12 +181,14 @@ namespace RansomGuard
                 {
                     safeCaseHeader.ph = tbPassword.Text.GetHashCode().ToString();
                     safeCaseHeader.ht = tbHint.Text;
+                    // The new password is now the current one, which SafeCaseReOpen attaches with.
+                    tbPwCurrent.Text = tbPassword.Text;
                                             
                     Program.sm.RemovePassword(safeCaseHeader.gh);
                     //저장
                     if (cbPwOption.Checked == true)
                     {
-                        Program.sm.AddPassword(tbPassword.Text, safeCaseHeader.ph, false);
+                        Program.sm.AddPassword(tbPassword.Text, safeCaseHeader.gh, false);
                     }
                 }
                 else

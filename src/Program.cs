@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+
+namespace RansomGuard
+{
+    static class Program
+    {
+        public static NetManager nm;
+        public static SafeCaseManager sm;
+        public static PdInfo pdInfo;
+
+        /// <summary>
+        /// No argument opens the network window, "safecase" the create window, and the path of a
+        /// safe case file that safe case's settings. The settings are saved when the window closes.
+        /// </summary>
+        [STAThread]
+        static void Main(string[] args)
+        {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+
+            Start();
+            Application.Run(CreateMainForm(args));
+
+            Properties.Settings.Default.Save();
+        }
+
+        /// <summary>
+        /// Creates pdInfo, nm and sm and loads what they keep; the safe case set to open at start
+        /// is attached when its password is saved on this PC.
+        /// </summary>
+        public static void Start()
+        {
+            pdInfo = new PdInfo();
+
+            nm = new NetManager();
+            nm.LoadForceNetList();
+
+            sm = new SafeCaseManager();
+            sm.LoadPwList();
+            sm.AttachSavedSafeCase(Properties.Settings.Default.SafeCaseImage);
+        }
+
+        public static Form CreateMainForm(string[] args)
+        {
+            if (args.Length == 0)
+                return new NetPreferences();
+
+            if (args[0] == "safecase")
+                return new SafecaseForm();
+
+            sm.LoadSafeCase(Path.GetFullPath(args[0]));
+            return new SafecaseSetForm(sm.GetLoadedHeader());
+        }
+    }
+}
