@@ -12,7 +12,7 @@ namespace RansomGuard
 
         /// <summary>
         /// No argument opens the network window, "safecase" the create window, and the path of a
-        /// safe case file that safe case's settings. The settings are saved when the window closes.
+        /// safe case file that safe case's settings.
         /// </summary>
         [STAThread]
         static void Main(string[] args)
@@ -22,8 +22,7 @@ namespace RansomGuard
 
             Start();
             Application.Run(CreateMainForm(args));
-
-            Properties.Settings.Default.Save();
+            End();
         }
 
         /// <summary>
@@ -40,6 +39,16 @@ namespace RansomGuard
             sm = new SafeCaseManager();
             sm.LoadPwList();
             sm.AttachSavedSafeCase(Properties.Settings.Default.SafeCaseImage);
+        }
+
+        /// <summary>
+        /// Detaches the loaded safe case, so its disk is back in the safe case file, and saves the
+        /// settings.
+        /// </summary>
+        public static void End()
+        {
+            sm.DetachLoadedSafeCase();
+            Properties.Settings.Default.Save();
         }
 
         public static Form CreateMainForm(string[] args)

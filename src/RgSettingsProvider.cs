@@ -50,14 +50,15 @@ namespace RansomGuard {
       int dirtyCounter = 0;
       foreach (SettingsPropertyValue spVal in values) {
         var sp = spVal.Property;
-        // Every value is collected, not just changed ones, so the written set holds all
-        // properties.
-        vals[sp.Name] = spVal.SerializedValue as string;
+        // IsDirty is read first: under Mono, reading SerializedValue clears it.
         if (spVal.IsDirty) {
           // Clearing flags here makes a repeat save without new edits skip the write.
           spVal.IsDirty = false;
           dirtyCounter++;
         }
+        // Every value is collected, not just changed ones, so the written set holds all
+        // properties.
+        vals[sp.Name] = spVal.SerializedValue as string;
       }
       if (dirtyCounter > 0) {
         store.WriteConfiguration(vals);
