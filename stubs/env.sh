@@ -1,5 +1,5 @@
-# Sourced by start.sh and tests/run.sh: puts the stand-ins of stubs/ in place. netsh, diskpart
-# and xdg-open come first on PATH; the HTTP server (cloud and geolocation services) listens on
+# Sourced by start.sh and tests/run.sh: puts the stand-ins of stubs/ in place. netsh and diskpart
+# come first on PATH; the HTTP server (cloud and geolocation services) listens on
 # 127.0.0.1:8742, started when it isn't running, and the geolocation requests reach it through
 # http_proxy.
 STUBS="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
