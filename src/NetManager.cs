@@ -109,27 +109,27 @@ namespace RansomGuard
             {
                 foreach (TcpRow row in table)
                 {
-                    Process process;
-                    string path;
+                    NetData data;
                     try
                     {
-                        process = Process.GetProcessById(row.ProcessId);
-                        path = process.MainModule.FileName;
+                        using (Process process = Process.GetProcessById(row.ProcessId))
+                        {
+                            string path = process.MainModule.FileName;
+                            data = GetNetDataByPath(path);
+                            if (data == null)
+                            {
+                                data = new NetData();
+                                data.netId = netList.Count;
+                                data.prData = new ProcessData(process, path);
+                                setCaption(data.prData);
+                                netList.Add(data);
+                            }
+                        }
                     }
                     catch (Exception)
                     {
-                        // The process is gone, or is one whose module can't be read.
+                        // The process is gone, or is one whose module or file can't be read.
                         continue;
-                    }
-
-                    NetData data = GetNetDataByPath(path);
-                    if (data == null)
-                    {
-                        data = new NetData();
-                        data.netId = netList.Count;
-                        data.prData = new ProcessData(process, path);
-                        setCaption(data.prData);
-                        netList.Add(data);
                     }
 
                     data.tcpData = row;
