@@ -10,4 +10,4 @@ RUNNER="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.conso
 source "$ROOT/stubs/env.sh"
 export HOME="$(mktemp -d)"
 
-xvfb-run -a mono "$RUNNER" "$ROOT/tests/bin/Debug/net48/Tests.dll" -parallel none -noshadow
+xvfb-run -a mono "$RUNNER" "$ROOT/tests/bin/Debug/net48/Tests.dll" -parallel none -noshadow -noappdomain
