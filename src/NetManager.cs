@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Net;
 using System.Net.NetworkInformation;
 using System.Runtime.InteropServices;
@@ -202,35 +201,19 @@ namespace RansomGuard
             }
         }
 
-        static void runNetsh(string arguments)
-        {
-            ProcessStartInfo info = new ProcessStartInfo("netsh", arguments);
-            info.UseShellExecute = false;
-            info.CreateNoWindow = true;
-            info.RedirectStandardOutput = true;
-
-            using (Process process = Process.Start(info))
-            {
-                Trace.WriteLine(process.StandardOutput.ReadToEnd());
-                process.WaitForExit();
-            }
-        }
-
         static void deleteFirewallRules(string path)
         {
-            runNetsh(String.Format("advfirewall firewall delete rule name=all program=\"{0}\"", path));
+            CommandHelper.Run("netsh", String.Format("advfirewall firewall delete rule name=all program=\"{0}\"", path));
         }
 
         void setFirewallRule(string path, string name, string action, NetData.NetPermision permision)
         {
             deleteFirewallRules(path);
-            runNetsh(String.Format("advfirewall firewall add rule name=\"{0}\" dir=out action={1} program=\"{2}\" enable=yes", name, action, path));
+            CommandHelper.Run("netsh", String.Format("advfirewall firewall add rule name=\"{0}\" dir=out action={1} program=\"{2}\" enable=yes", name, action, path));
 
-            lock (netList)
-            {
-                foreach (NetData data in netList.Where(n => n.prData.ExecutablePath == path))
-                    data.netPermision = permision;
-            }
+            NetData data = GetNetDataByPath(path);
+            if (data != null)
+                data.netPermision = permision;
         }
 
         public void FirewallAllowApp(string path, string name)

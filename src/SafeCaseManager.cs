@@ -1,6 +1,6 @@
+using RansomGuard.Helpers;
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Text;
@@ -264,20 +264,9 @@ namespace RansomGuard
             string scriptFile = Path.GetTempFileName();
             File.WriteAllText(scriptFile, script);
 
-            ProcessStartInfo info = new ProcessStartInfo("diskpart", "/s \"" + scriptFile + "\"");
-            info.UseShellExecute = false;
-            info.CreateNoWindow = true;
-            info.RedirectStandardOutput = true;
-
             try
             {
-                using (Process process = Process.Start(info))
-                {
-                    string output = process.StandardOutput.ReadToEnd();
-                    process.WaitForExit();
-                    RgDebug.WriteLine(RgDebug.DebugType.SafeCaseLog, "diskpart: {0}", output);
-                    return process.ExitCode == 0 ? output : null;
-                }
+                return CommandHelper.Run("diskpart", "/s \"" + scriptFile + "\"");
             }
             finally
             {
