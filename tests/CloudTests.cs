@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using Xunit;
@@ -19,11 +17,7 @@ namespace RansomGuard.Tests
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
             File.WriteAllText(path, path);
 
-            NetData data = new NetData();
-            data.prData = new ProcessData(Process.GetCurrentProcess(), path);
-            data.tcpData = new TcpRow(TcpState.Established, new IPEndPoint(IPAddress.Parse("127.0.0.1"), 5000), new IPEndPoint(IPAddress.Parse(remoteIp), 443), 1);
-            data.lastUpdateTime = DateTime.Now;
-            data.lastAccesstTime = DateTime.Now;
+            NetData data = Ui.Entry(path, TcpState.Established, DateTime.Now, DateTime.Now, remoteIp);
             data.lastAccessIp = remoteIp + ":443";
             Program.nm.netList.Add(data);
             return data;

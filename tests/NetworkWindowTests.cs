@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Net;
 using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using Xunit;
@@ -14,16 +12,6 @@ namespace RansomGuard.Tests
     public class NetworkWindowTests : ProgramTest
     {
         static string rulesFile = Path.Combine(Environment.GetEnvironmentVariable("HOME"), ".config/netsh-stub/rules.json");
-
-        static NetData entry(string path, TcpState state, DateTime updated, DateTime accessed)
-        {
-            NetData data = new NetData();
-            data.prData = new ProcessData(Process.GetCurrentProcess(), path);
-            data.tcpData = new TcpRow(state, new IPEndPoint(IPAddress.Parse("127.0.0.1"), 5000), new IPEndPoint(IPAddress.Parse("8.8.8.8"), 443), 1);
-            data.lastUpdateTime = updated;
-            data.lastAccesstTime = accessed;
-            return data;
-        }
 
         static NetPreferences openWindow()
         {
@@ -62,9 +50,9 @@ namespace RansomGuard.Tests
             DateTime now = DateTime.Now;
             Program.nm.netList = new List<NetData>
             {
-                entry("/bin/sh", TcpState.Established, now, now),
-                entry("/bin/ls", TcpState.Listen, now.AddMinutes(-2), DateTime.MinValue),
-                entry("/bin/cat", TcpState.Established, now.AddSeconds(-30), now.AddMinutes(-1)),
+                Ui.Entry("/bin/sh", TcpState.Established, now, now),
+                Ui.Entry("/bin/ls", TcpState.Listen, now.AddMinutes(-2), DateTime.MinValue),
+                Ui.Entry("/bin/cat", TcpState.Established, now.AddSeconds(-30), now.AddMinutes(-1)),
             };
             NetPreferences form = new NetPreferences();
             form.showNetInfo();
@@ -79,9 +67,9 @@ namespace RansomGuard.Tests
         public void HideHidesTrustedProgramsAndIsKeptInTheSetting()
         {
             DateTime now = DateTime.Now;
-            NetData trusted = entry("/bin/sh", TcpState.Established, now, now);
+            NetData trusted = Ui.Entry("/bin/sh", TcpState.Established, now, now);
             trusted.prData.caption += " " + Program.nm.GettrustedProcessStr();
-            Program.nm.netList = new List<NetData> { trusted, entry("/bin/ls", TcpState.Established, now, now) };
+            Program.nm.netList = new List<NetData> { trusted, Ui.Entry("/bin/ls", TcpState.Established, now, now) };
             NetPreferences form = new NetPreferences();
             ListView list = Ui.Find<ListView>(form, "listView1");
             CheckBox hide = Ui.Find<CheckBox>(form, "hide_winPr");

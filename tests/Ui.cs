@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Net;
+using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Windows.Forms;
 
@@ -63,6 +65,19 @@ namespace RansomGuard.Tests
         public static T OpenForm<T>() where T : Form
         {
             return Application.OpenForms.OfType<T>().Last();
+        }
+
+        /// <summary>
+        /// A net list entry of the program at path, its TCP row connected to remoteIp:443.
+        /// </summary>
+        public static NetData Entry(string path, TcpState state, DateTime updated, DateTime accessed, string remoteIp = "8.8.8.8")
+        {
+            NetData data = new NetData();
+            data.prData = new ProcessData(Process.GetCurrentProcess(), path);
+            data.tcpData = new TcpRow(state, new IPEndPoint(IPAddress.Parse("127.0.0.1"), 5000), new IPEndPoint(IPAddress.Parse(remoteIp), 443), 1);
+            data.lastUpdateTime = updated;
+            data.lastAccesstTime = accessed;
+            return data;
         }
 
         public static ListViewItem Row(ListView list, string path)
