@@ -21,7 +21,10 @@ namespace RansomGuard
             Application.SetCompatibleTextRenderingDefault(false);
 
             Start();
-            Application.Run(CreateMainForm(args));
+            // ShowDialog rather than Application.Run: under Mono, a main form closed through Invoke
+            // while a WaitingForm's ShowDialog still runs (a settings save) leaves Application.Run
+            // waiting for ever, and End would never detach the safe case.
+            CreateMainForm(args).ShowDialog();
             End();
         }
 

@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
+using Timer = System.Windows.Forms.Timer;
 using Xunit;
 
 namespace RansomGuard.Tests
@@ -93,19 +96,40 @@ namespace RansomGuard.Tests
             Assert.False(Program.sm.IsExistPwData(Program.sm.GetLoadedHeader().gh));
         }
 
+        // Program.Main on a thread of its own, with the settings of file saved through its window.
+        static List<string> runSaving(string file, string newPassword)
+        {
+            List<string> texts = null;
+            Thread main = new Thread(() =>
+            {
+                Timer timer = new Timer();
+                timer.Tick += delegate
+                {
+                    timer.Stop();
+                    texts = save(Ui.OpenForm<SafecaseSetForm>(), password, newPassword, true, true);
+                };
+                timer.Start();
+                typeof(Program).GetMethod("Main", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, new object[] { new[] { file } });
+            });
+            main.SetApartmentState(ApartmentState.STA);
+            main.IsBackground = true;
+            main.Start();
+            Assert.True(main.Join(TimeSpan.FromSeconds(60)), "the program did not end");
+            return texts;
+        }
+
         [Fact]
         public void APasswordChangeIsSavedAndTheNextStartOpensTheSafeCaseWithIt()
         {
             string file = created();
-            SafecaseSetForm form = (SafecaseSetForm)Program.CreateMainForm(new[] { file });
+            Program.End();
 
-            List<string> texts = save(form, password, "newsecret456", true, true);
+            List<string> texts = runSaving(file, "newsecret456");
 
-            Assert.True(Program.sm.isSafeCaseAttached());
-            Assert.Equal("SafeCase is open at drive " + Program.sm.GetDriveLetter() + ":", texts[1]);
+            Assert.StartsWith("SafeCase is open at drive ", texts[1]);
+            Assert.False(File.Exists(Path.ChangeExtension(file, ".vhd")));
             Assert.False(new SafeCaseManager().AttachSafeCaseWhenCreate(file, password));
 
-            Program.End();
             Program.Start();
 
             Assert.True(Program.sm.isSafeCaseAttached());
