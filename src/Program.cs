@@ -23,8 +23,10 @@ namespace RansomGuard
             Start();
             // ShowDialog rather than Application.Run: under Mono, a main form closed through Invoke
             // while a WaitingForm's ShowDialog still runs (a settings save) leaves Application.Run
-            // waiting for ever, and End would never detach the safe case.
-            CreateMainForm(args).ShowDialog();
+            // waiting for ever, and End would never detach the safe case. ShowDialog leaves the
+            // form undisposed, so it is disposed here as Application.Run would.
+            using (Form form = CreateMainForm(args))
+                form.ShowDialog();
             End();
         }
 
