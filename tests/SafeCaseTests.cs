@@ -126,13 +126,13 @@ namespace RansomGuard.Tests
 
             List<string> texts = runSaving(file, "newsecret456");
 
-            Assert.StartsWith("SafeCase is open at drive ", texts[1]);
             Assert.False(File.Exists(Path.ChangeExtension(file, ".vhd")));
             Assert.False(new SafeCaseManager().AttachSafeCaseWhenCreate(file, password));
 
             Program.Start();
 
             Assert.True(Program.sm.isSafeCaseAttached());
+            Assert.Equal("SafeCase is open at drive " + Program.sm.GetDriveLetter() + ":", texts[1]);
             Assert.Equal("newsecret456".GetHashCode().ToString(), Program.sm.GetLoadedHeader().ph);
             SafecaseSetForm reopened = (SafecaseSetForm)Program.CreateMainForm(new[] { file });
             Assert.True(Ui.Find<CheckBox>(reopened, "cbPwOption").Checked);
