@@ -147,7 +147,7 @@ namespace RansomGuard
         }
 
         /// <summary>
-        /// Takes the local address from the first established TCP entry and cuts it at the first
+        /// Takes the local address from the first established TCP entry and cuts it at the last
         /// colon; with no established entry the result stays empty, and any failure also yields an
         /// empty string.
         /// </summary>
@@ -165,7 +165,7 @@ namespace RansomGuard
                 if (data != null)
                 {
                     string apAddr = data.tcpData.LocalEndPoint.ToString();
-                    localIp = apAddr.Substring(0, apAddr.IndexOf(':'));
+                    localIp = apAddr.Substring(0, apAddr.LastIndexOf(':')).Trim('[', ']');
                 }
 
                 if (!String.IsNullOrEmpty(localIp))
@@ -216,6 +216,7 @@ namespace RansomGuard
 
                     Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(data.prData.ExecutablePath);
                     imgList.Images.Add(icon);
+                    icon.Dispose(); // the image list keeps its own copy
 
                     // addListRow can still drop the row when the caption is hidden, but the icon
                     // has already been added and the index consumed, so indexes stay aligned with
@@ -234,6 +235,7 @@ namespace RansomGuard
 
                     Icon icon = System.Drawing.Icon.ExtractAssociatedIcon(data.prData.ExecutablePath);
                     imgList.Images.Add(icon);
+                    icon.Dispose(); // the image list keeps its own copy
 
                     addListRow(listView1, data, listIndex++);
                 }
@@ -292,10 +294,11 @@ namespace RansomGuard
 
             item.SubItems.Add(data.netPermision.ToString());
             item.SubItems.Add(state.ToString());
-            item.SubItems.Add(apAddr.Substring(0, apAddr.IndexOf(':')));
+            // The port follows the last colon; an IPv6 address is shown without its brackets.
+            item.SubItems.Add(apAddr.Substring(0, apAddr.LastIndexOf(':')).Trim('[', ']'));
             item.SubItems.Add(sTime);
-            item.SubItems.Add(rpAddr.Remove(0, rpAddr.IndexOf(':')+1));
-            item.SubItems.Add(apAddr.Remove(0, apAddr.IndexOf(':')+1));
+            item.SubItems.Add(rpAddr.Remove(0, rpAddr.LastIndexOf(':')+1));
+            item.SubItems.Add(apAddr.Remove(0, apAddr.LastIndexOf(':')+1));
             item.SubItems.Add(data.prData.certficate);
 
             item.SubItems.Add(CloudInfo.getInfoText(data.prData.cloudInfo));

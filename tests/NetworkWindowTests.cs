@@ -52,7 +52,7 @@ namespace RansomGuard.Tests
             {
                 Ui.Entry("/bin/sh", TcpState.Established, now, now),
                 Ui.Entry("/bin/ls", TcpState.Listen, now.AddMinutes(-2), DateTime.MinValue),
-                Ui.Entry("/bin/cat", TcpState.Established, now.AddSeconds(-30), now.AddMinutes(-1)),
+                Ui.Entry("/bin/cat", TcpState.Established, now.AddSeconds(-30), now.AddMinutes(-1), "2001:db8::1"),
             };
             NetPreferences form = new NetPreferences();
             form.showNetInfo();
@@ -61,6 +61,7 @@ namespace RansomGuard.Tests
             Assert.Equal(new[] { "/bin/ls", "/bin/sh", "/bin/cat" }, list.Items.Cast<ListViewItem>().Select(item => item.SubItems[9].Text));
             Assert.Equal(new[] { "Closed", "Established", "Established" }, list.Items.Cast<ListViewItem>().Select(item => item.SubItems[2].Text));
             Assert.Equal("8.8.8.8", list.Items[1].SubItems[3].Text);
+            Assert.Equal(new[] { "2001:db8::1", "443" }, new[] { list.Items[2].SubItems[3].Text, list.Items[2].SubItems[6].Text });
         }
 
         [Fact]
