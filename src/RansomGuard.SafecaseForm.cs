@@ -186,9 +186,8 @@ namespace RansomGuard
         {
             SaveFileDialog sfd = new SaveFileDialog();
             sfd.DefaultExt = "rgsf"; // 기본 확장자
-            // With AddExtension off, the chosen file name is used as typed and no ".rgsf" is added
-            // for the user.
-            sfd.AddExtension = false;
+            // A file name typed with no extension gets ".rgsf".
+            sfd.AddExtension = true;
             sfd.Filter = "SafeCase(*.rgsf)|*.rgsf"; // 기본 파일 형식
             sfd.FileName = tbName.Text;
             if (sfd.ShowDialog() == DialogResult.OK)
@@ -222,8 +221,9 @@ namespace RansomGuard
                                                 tbHint.Text, tbPassword.Text, id);
 
             // 가상 드라이브 파일 생성
+            string name = tbName.Text, password = tbPassword.Text; // read here, not on the worker thread
             Task.Factory.StartNew(() => Program.sm.CreateSafeCase(wf, header, tempPath, 
-                                            vhdPath, maxSize, tbName.Text, tbPassword.Text));
+                                            vhdPath, maxSize, name, password));
 
             // This blocks until the worker closes wf. The attach check below depends on that
             // order.
