@@ -90,56 +90,40 @@ namespace RansomGuard
 		{
 			// Batches the eight inserts into one repaint; EndUpdate must always follow.
 			this.listView1.BeginUpdate();
-			int num = 0;
+			int imgIndex = 0;
 			ListViewItem listViewItem = new ListViewItem("Name");
-			int imageIndex = num;
-			num++;
-			listViewItem.ImageIndex = imageIndex;
+			listViewItem.ImageIndex = imgIndex++;
 			listViewItem.BackColor = Color.FloralWhite;
 			listViewItem.ForeColor = Color.DodgerBlue;
 			listViewItem.SubItems.Add(this.prName);
 			this.listView1.Items.Add(listViewItem);
 			ListViewItem listViewItem2 = new ListViewItem("IP");
-			imageIndex = num;
-			num++;
-			listViewItem2.ImageIndex = imageIndex;
+			listViewItem2.ImageIndex = imgIndex++;
 			listViewItem2.SubItems.Add(this.geoInfo.query);
 			listViewItem2.ForeColor = Color.Orange;
 			this.listView1.Items.Add(listViewItem2);
 			ListViewItem listViewItem3 = new ListViewItem("Organization");
-			imageIndex = num;
-			num++;
-			listViewItem3.ImageIndex = imageIndex;
+			listViewItem3.ImageIndex = imgIndex++;
 			listViewItem3.SubItems.Add(this.geoInfo.org);
 			this.listView1.Items.Add(listViewItem3);
 			ListViewItem listViewItem4 = new ListViewItem("Country");
-			imageIndex = num;
-			num++;
-			listViewItem4.ImageIndex = imageIndex;
+			listViewItem4.ImageIndex = imgIndex++;
 			listViewItem4.SubItems.Add(this.geoInfo.country);
 			this.listView1.Items.Add(listViewItem4);
 			ListViewItem listViewItem5 = new ListViewItem("Region Name");
-			imageIndex = num;
-			num++;
-			listViewItem5.ImageIndex = imageIndex;
+			listViewItem5.ImageIndex = imgIndex++;
 			listViewItem5.SubItems.Add(this.geoInfo.regionName);
 			this.listView1.Items.Add(listViewItem5);
 			ListViewItem listViewItem6 = new ListViewItem("City");
-			imageIndex = num;
-			num++;
-			listViewItem6.ImageIndex = imageIndex;
+			listViewItem6.ImageIndex = imgIndex++;
 			listViewItem6.SubItems.Add(this.geoInfo.city);
 			this.listView1.Items.Add(listViewItem6);
 			ListViewItem listViewItem7 = new ListViewItem("Latitude / Longitude");
-			imageIndex = num;
-			num++;
-			listViewItem7.ImageIndex = imageIndex;
+			listViewItem7.ImageIndex = imgIndex++;
 			listViewItem7.SubItems.Add(this.geoInfo.lat + " / " + this.geoInfo.lon);
 			this.listView1.Items.Add(listViewItem7);
 			ListViewItem listViewItem8 = new ListViewItem("Time Zone");
-			imageIndex = num;
-			num++;
-			listViewItem8.ImageIndex = imageIndex;
+			listViewItem8.ImageIndex = imgIndex++;
 			listViewItem8.SubItems.Add(this.geoInfo.timezone);
 			this.listView1.Items.Add(listViewItem8);
 			this.listView1.EndUpdate();
@@ -148,8 +132,7 @@ namespace RansomGuard
 		private void button_map_Click(object sender, EventArgs e)
 		{
 			// Builds the map query as "lat,lon", for example "35.6,139.7".
-			string text = this.geoInfo.lat + "," + this.geoInfo.lon;
-			Process.Start("http://maps.google.com/maps?q=" + text);
+			Process.Start("http://maps.google.com/maps?q=" + this.geoInfo.lat + "," + this.geoInfo.lon);
 		}
 
 		private void button_close_Click(object sender, EventArgs e)
