@@ -164,8 +164,8 @@ namespace RansomGuard
 
                 if (data != null)
                 {
-                    string apAddr = data.tcpData.LocalEndPoint.ToString();
-                    localIp = apAddr.Substring(0, apAddr.LastIndexOf(':')).Trim('[', ']');
+                    string localAddr = data.tcpData.LocalEndPoint.ToString();
+                    localIp = localAddr.Substring(0, localAddr.LastIndexOf(':')).Trim('[', ']');
                 }
 
                 if (!String.IsNullOrEmpty(localIp))
@@ -258,17 +258,17 @@ namespace RansomGuard
                 return;
 
             string sTime;
-            string apAddr;
+            string remoteAddr;
 
-            string rpAddr;
+            string localAddr;
             // lastAccessIp takes precedence over the live remote endpoint when it is set, so the
             // address column keeps the last remote peer.
             if (String.IsNullOrEmpty(data.lastAccessIp))
-                apAddr = data.tcpData.RemoteEndPoint.ToString();
+                remoteAddr = data.tcpData.RemoteEndPoint.ToString();
             else
-                apAddr = data.lastAccessIp;
+                remoteAddr = data.lastAccessIp;
 
-            rpAddr = data.tcpData.LocalEndPoint.ToString();
+            localAddr = data.tcpData.LocalEndPoint.ToString();
 
             if (data.lastAccesstTime != DateTime.MinValue)
                 sTime = data.lastAccesstTime.ToString("MM/dd HH:mm", Properties.Resources.Culture);
@@ -278,11 +278,11 @@ namespace RansomGuard
             // An entry not updated for a minute or more (disconnectedMin) is shown as Closed
             // whatever its recorded TCP state; e.g. last update 90 seconds ago gives 1.5 minutes,
             // not below 1, so Closed.
-            TimeSpan timeData = DateTime.Now.Subtract(data.lastUpdateTime);
+            TimeSpan sinceUpdate = DateTime.Now.Subtract(data.lastUpdateTime);
 
             TcpState state = TcpState.Closed;
 
-            if (timeData.TotalMinutes < disconnectedMin)
+            if (sinceUpdate.TotalMinutes < disconnectedMin)
             {
                 state = data.tcpData.State;
             }
@@ -295,10 +295,10 @@ namespace RansomGuard
             item.SubItems.Add(data.netPermision.ToString());
             item.SubItems.Add(state.ToString());
             // The port follows the last colon; an IPv6 address is shown without its brackets.
-            item.SubItems.Add(apAddr.Substring(0, apAddr.LastIndexOf(':')).Trim('[', ']'));
+            item.SubItems.Add(remoteAddr.Substring(0, remoteAddr.LastIndexOf(':')).Trim('[', ']'));
             item.SubItems.Add(sTime);
-            item.SubItems.Add(rpAddr.Remove(0, rpAddr.LastIndexOf(':')+1));
-            item.SubItems.Add(apAddr.Remove(0, apAddr.LastIndexOf(':')+1));
+            item.SubItems.Add(localAddr.Remove(0, localAddr.LastIndexOf(':')+1));
+            item.SubItems.Add(remoteAddr.Remove(0, remoteAddr.LastIndexOf(':')+1));
             item.SubItems.Add(data.prData.certficate);
 
             item.SubItems.Add(CloudInfo.getInfoText(data.prData.cloudInfo));
@@ -351,8 +351,8 @@ namespace RansomGuard
         /// </summary>
         void itemMenu_Opened(object sender, System.EventArgs e)
         {
-            int selectedCount = listView1.SelectedIndices[0];
-            listView1.Items[selectedCount].Checked = true;
+            int selectedIndex = listView1.SelectedIndices[0];
+            listView1.Items[selectedIndex].Checked = true;
         }
 
         /// <summary>
@@ -371,11 +371,11 @@ namespace RansomGuard
                 return;
             }
 
-            int selectedCount = listView1.SelectedIndices[0];
-            string sIpAddress = listView1.Items[selectedCount].SubItems[3].Text;
+            int selectedIndex = listView1.SelectedIndices[0];
+            string sIpAddress = listView1.Items[selectedIndex].SubItems[3].Text;
 
-            string lIpAddress = listView1.Items[selectedCount].SubItems[4].Text;
-            string caption = listView1.Items[selectedCount].Text;
+            string lastAccessTime = listView1.Items[selectedIndex].SubItems[4].Text;
+            string caption = listView1.Items[selectedIndex].Text;
 
             if (!String.IsNullOrEmpty(sIpAddress))
             {
@@ -386,7 +386,7 @@ namespace RansomGuard
                     if (geoLocation.status == geoSuccessStr)
                     {
                         isResult = true;
-                        GeoLocationForm geoForm = new GeoLocationForm(geoLocation, caption, lIpAddress);
+                        GeoLocationForm geoForm = new GeoLocationForm(geoLocation, caption, lastAccessTime);
                         geoForm.Show();
                     }
                 }
@@ -415,8 +415,8 @@ namespace RansomGuard
                 return;
             }
 
-            DialogResult diret = MessageBox.Show(Properties.Resources.F_Net_Msg_NetAllow, "RansomGuard", MessageBoxButtons.YesNo);
-            if (diret == DialogResult.Yes)
+            DialogResult result = MessageBox.Show(Properties.Resources.F_Net_Msg_NetAllow, "RansomGuard", MessageBoxButtons.YesNo);
+            if (result == DialogResult.Yes)
             {
                 foreach (ListViewItem item in listView1.CheckedItems)
                 {
@@ -444,8 +444,8 @@ namespace RansomGuard
                 return;
             }
 
-            DialogResult diret = MessageBox.Show(Properties.Resources.F_Net_Msg_NetDeny, "RansomGuard", MessageBoxButtons.YesNo);
-            if (diret == DialogResult.Yes)
+            DialogResult result = MessageBox.Show(Properties.Resources.F_Net_Msg_NetDeny, "RansomGuard", MessageBoxButtons.YesNo);
+            if (result == DialogResult.Yes)
             {
                 foreach (ListViewItem item in listView1.CheckedItems)
                 {
@@ -470,8 +470,8 @@ namespace RansomGuard
                 return;
             }
 
-            DialogResult diret = MessageBox.Show(Properties.Resources.F_Net_Msg_NetRev, "RansomGuard", MessageBoxButtons.YesNo);
-            if (diret == DialogResult.Yes)
+            DialogResult result = MessageBox.Show(Properties.Resources.F_Net_Msg_NetRev, "RansomGuard", MessageBoxButtons.YesNo);
+            if (result == DialogResult.Yes)
             {
                 foreach (ListViewItem item in listView1.CheckedItems)
                 {
