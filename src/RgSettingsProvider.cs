@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Configuration;
-using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Reflection;
 

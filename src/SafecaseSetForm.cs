@@ -265,7 +265,7 @@ namespace RansomGuard
                     WaitingForm wf = new WaitingForm();
                         
                     //processbar
-                    Task t = Task.Factory.StartNew(() => SafeCaseReOpen(wf));
+                    Task.Factory.StartNew(() => SafeCaseReOpen(wf));
                     wf.ShowDialog();
                 }
             }
