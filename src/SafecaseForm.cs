@@ -217,7 +217,7 @@ namespace RansomGuard
             string id = Guid.NewGuid().GetHashCode().ToString(); // 신규 SC 생성하므로 id 신규 생성해서 넘겨주기
             WaitingForm wf = new WaitingForm();
 
-            SafeCaseHeader header = Program.sm.CreateHeader((int)selectedMethod, 0, tbName.Text, 
+            SafeCaseHeader header = Program.sm.CreateHeader((int)selectedMethod, (int)SafecaseSetMode.setupPW, tbName.Text, 
                                                 tbHint.Text, tbPassword.Text, id);
 
             // 가상 드라이브 파일 생성
